@@ -668,10 +668,8 @@ public class GameManager : MonoBehaviour
         Constants.activePlayer = playerToSwap;
         Players[playerToSwap].transform.position = playerPosition;
         Players[playerToSwap].transform.eulerAngles = playerRotaton;
-        // The carried speed is added to whatever velocity the incoming body already holds, not
-        // assigned over it. If the same vehicle is swapped in again, any velocity it kept from
-        // before is added on top.
-        Players[playerToSwap].GetComponent<Rigidbody>().velocity += playerSpeed;
+        // The carried speed replaces whatever velocity the incoming body kept from before.
+        Players[playerToSwap].GetComponent<Rigidbody>().velocity = playerSpeed;
 
     }
 

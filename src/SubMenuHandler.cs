@@ -138,7 +138,7 @@ public class SubMenuHandler : MonoBehaviour
                 // Past the last level of a mode, unlocks go back to 0 and the level to -1, so the
                 // increment below lands on level 0. Mode 0 has 30 levels and the other modes have
                 // 20.
-                if (PlayerPrefsManager.GetUnlockLevels() + 1 >= 30)
+                if (PlayerPrefsManager.GetUnlockLevels() >= 30)
                 {
                     PlayerPrefsManager.SetUnlockLevels(0);
                     PlayerPrefsManager.CurrentLevel = -1;
@@ -149,7 +149,7 @@ public class SubMenuHandler : MonoBehaviour
             }
             else if (Constants.CurrentMode == 1)
             {
-                if (PlayerPrefsManager.GetUnlockLevels() + 1 >= 20)
+                if (PlayerPrefsManager.GetUnlockLevels() >= 20)
                 {
                     PlayerPrefsManager.SetUnlockLevels(0);
                     PlayerPrefsManager.CurrentLevel = -1;
@@ -159,7 +159,7 @@ public class SubMenuHandler : MonoBehaviour
             }
             else if (Constants.CurrentMode == 2)
             {
-                if (PlayerPrefsManager.GetUnlockLevels() + 1 >= 20)
+                if (PlayerPrefsManager.GetUnlockLevels() >= 20)
                 {
                     PlayerPrefsManager.SetUnlockLevels(0);
                     PlayerPrefsManager.CurrentLevel = -1;
@@ -168,7 +168,7 @@ public class SubMenuHandler : MonoBehaviour
             }
             else if (Constants.CurrentMode == 3)
             {
-                if (PlayerPrefsManager.GetUnlockLevels() + 1 >= 20)
+                if (PlayerPrefsManager.GetUnlockLevels() >= 20)
                 {
                     PlayerPrefsManager.SetUnlockLevels(0);
                     PlayerPrefsManager.CurrentLevel = -1;
@@ -182,14 +182,14 @@ public class SubMenuHandler : MonoBehaviour
     }
 
     /// <summary>
-    /// Uses the same wrap rule as the main menu path. For example, in mode 0 with 29 unlocked, 29 +
-    /// 1 reaches 30, so play restarts at level 0.
+    /// Uses the same wrap rule as the main menu path. For example, in mode 0 clearing the last level
+    /// (29) unlocks 30, past the last level, so play restarts at level 0.
     /// </summary>
     public void NextButton()
     {
         if (Constants.CurrentMode == 0) 
         {
-            if (PlayerPrefsManager.GetUnlockLevels() + 1 >= 30)
+            if (PlayerPrefsManager.GetUnlockLevels() >= 30)
             {
                 PlayerPrefsManager.SetUnlockLevels(0);
                 PlayerPrefsManager.CurrentLevel = -1;
@@ -199,7 +199,7 @@ public class SubMenuHandler : MonoBehaviour
         }
         else if (Constants.CurrentMode == 1)
         {
-            if (PlayerPrefsManager.GetUnlockLevels() + 1 >= 20)
+            if (PlayerPrefsManager.GetUnlockLevels() >= 20)
             {
                 PlayerPrefsManager.SetUnlockLevels(0);
                 PlayerPrefsManager.CurrentLevel = -1;
@@ -208,7 +208,7 @@ public class SubMenuHandler : MonoBehaviour
         }
         else if (Constants.CurrentMode == 2)
         {
-            if (PlayerPrefsManager.GetUnlockLevels() + 1 >= 20)
+            if (PlayerPrefsManager.GetUnlockLevels() >= 20)
             {
                 PlayerPrefsManager.SetUnlockLevels(0);
                 PlayerPrefsManager.CurrentLevel = -1;
@@ -217,7 +217,7 @@ public class SubMenuHandler : MonoBehaviour
         }
         else if (Constants.CurrentMode == 3)
         {
-            if (PlayerPrefsManager.GetUnlockLevels() + 1 >= 20)
+            if (PlayerPrefsManager.GetUnlockLevels() >= 20)
             {
                 PlayerPrefsManager.SetUnlockLevels(0);
                 PlayerPrefsManager.CurrentLevel = -1;
@@ -267,7 +267,7 @@ public class SubMenuHandler : MonoBehaviour
 
     void UpdateGameProgress()
     {
-        PlayerPrefsManager.GameProgress += ( 1 / Constants.totalLevelsInGame ) * 100;
+        PlayerPrefsManager.GameProgress += 100 / Constants.totalLevelsInGame;
         FirebaseManager.instance.AnalyticsProgress(PlayerPrefsManager.GameProgress);
 
         PlayGamesManager.instance.UpdateLeaderboardScore(PlayerPrefsManager.GameProgress * 2000);
