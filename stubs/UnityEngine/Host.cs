@@ -81,11 +81,17 @@ namespace UnityEngine
         /// <summary>Calls a script's method by name, private ones too, with at most one argument.</summary>
         internal static object Call(object target, string name, object arg, out bool found)
         {
-            var method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                .FirstOrDefault(m => m.Name == name && m.GetParameters().Length <= 1);
-            found = method != null;
-            var args = method?.GetParameters().Length == 1 ? new[] { arg } : null;
-            return method?.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
+            for (var type = target.GetType(); type != null; type = type.BaseType)
+            {
+                var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .FirstOrDefault(m => m.Name == name && m.GetParameters().Length <= 1);
+                if (method == null) continue;
+                found = true;
+                var args = method.GetParameters().Length == 1 ? new[] { arg } : null;
+                return method.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
+            }
+            found = false;
+            return null;
         }
 
         internal static bool Message(GameObject g, string name, object arg)
