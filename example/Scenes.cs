@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scenes
 {
-    public static readonly string[] Worlds = { "Water", "Jungle", "Knight", "Boat" };
+    static readonly string[] Worlds = { "Water", "Jungle", "Knight", "Boat" };
 
     public static void Register()
     {

@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    public enum LoopType { none, loop, pingPong }
+    public enum LoopType { none, pingPong }
     public enum EaseType { linear, spring, easeInOutSine }
 
     public bool isRunning = true;
