@@ -31,13 +31,15 @@ public class CharacterSelection : MonoBehaviour
 
     public void UpdateLockingSystem()
     {
-        for (int i = 0; i < ModeButtons.Length; i++)
+        ShowLocks(ModeButtons, IsModeUnlocked);
+        ShowLocks(CharacterButtons, IsCharacterUnlocked);
+    }
+
+    void ShowLocks(GameObject[] buttons, System.Predicate<int> isUnlocked)
+    {
+        for (int i = 0; i < buttons.Length; i++)
         {
-            ModeButtons[i].transform.GetChild(0).gameObject.SetActive(!IsModeUnlocked(i));
-        }
-        for (int i = 0; i < CharacterButtons.Length; i++)
-        {
-            CharacterButtons[i].transform.GetChild(0).gameObject.SetActive(!IsCharacterUnlocked(i));
+            buttons[i].transform.GetChild(0).gameObject.SetActive(!isUnlocked(i));
         }
     }
 
@@ -52,30 +54,35 @@ public class CharacterSelection : MonoBehaviour
 
     public void ModeButton()
     {
-        AudioManager.Instance.playSFX("DefaultButtonSfx");
-        int mode = System.Array.IndexOf(ModeButtons, EventSystem.current.currentSelectedGameObject);
-        if (!IsModeUnlocked(mode))
-        {
-            InfoPopup.instance.ShowMessage("Mode Locked!", 1f, 0.3f);
+        int mode = Choose(ModeButtons, IsModeUnlocked, "Mode Locked!");
+        if (mode < 0)
             return;
-        }
         Constants.CurrentMode = mode;
     }
 
     public void CharacterButton()
     {
-        AudioManager.Instance.playSFX("DefaultButtonSfx");
-        int character = System.Array.IndexOf(CharacterButtons, EventSystem.current.currentSelectedGameObject);
-        if (!IsCharacterUnlocked(character))
-        {
-            InfoPopup.instance.ShowMessage("Character Locked!", 1f, 0.3f);
+        int character = Choose(CharacterButtons, IsCharacterUnlocked, "Character Locked!");
+        if (character < 0)
             return;
-        }
         Constants.CurrentCharacter = character;
         // The loading screen opens the chosen world.
         Constants.scenetoload = Constants.CurrentMode + 1;
         Instantiate(Resources.Load("Menu/" + NextMenu));
         Destroy(gameObject);
+    }
+
+    /// <summary>
+    /// The clicked button's index, or -1 when it is locked, which is refused with the message.
+    /// </summary>
+    int Choose(GameObject[] buttons, System.Predicate<int> isUnlocked, string lockedMessage)
+    {
+        AudioManager.Instance.playSFX("DefaultButtonSfx");
+        int index = System.Array.IndexOf(buttons, EventSystem.current.currentSelectedGameObject);
+        if (isUnlocked(index))
+            return index;
+        InfoPopup.instance.ShowMessage(lockedMessage, 1f, 0.3f);
+        return -1;
     }
 
     bool IsModeUnlocked(int mode)
