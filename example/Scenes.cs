@@ -23,6 +23,7 @@ public static class Scenes
         }
         Host.RegisterPrefab("Menu/MainMenu", MainMenu);
         Host.RegisterPrefab("Menu/CharacterSelection", CharacterSelectionMenu);
+        Host.RegisterPrefab("Menu/BuyCoinsMenu", BuyCoinsMenu);
         Host.RegisterPrefab("Menu/LevelSelection", LevelSelectionMenu);
         Host.RegisterPrefab("Menu/Loading", LoadingMenu);
         Host.RegisterPrefab("Menu/PauseMenu", () => SubMenu("PauseMenu", h => new UnityAction[] { h.ResumeButton, h.RestartButton, h.MainMenuButton }));
@@ -94,15 +95,19 @@ public static class Scenes
         back.AddComponent<BackButton>();
         foreach (UnityAction reward in new UnityAction[] { after.RemoveAds, after.UnlockEveryThing, after.JungleModeUnlocked, after.ProModeUnlocked, after.BoatModeUnlocked, after.JohnsonUnlocked, after.BaboonUnlocked })
             Product(menu, reward);
+        AddButton(menu, "BuyCoins", () => UnityEngine.Object.Instantiate(Resources.Load("Menu/BuyCoinsMenu")));
+        return menu;
+    }
 
-        var coins = Child(menu, "BuyCoinsMenu");
-        var handler = coins.AddComponent<BuyCoinsMenuHandler>();
-        handler.AvailableCredit = Child(coins, "CoinsCredit").AddComponent<Text>();
-        AddButton(coins, "CoinsBack", handler.BackButton);
+    static GameObject BuyCoinsMenu()
+    {
+        var menu = new GameObject("BuyCoinsMenu");
+        var handler = menu.AddComponent<BuyCoinsMenuHandler>();
+        var after = menu.AddComponent<AfterPurchase>();
+        handler.AvailableCredit = Child(menu, "CoinsCredit").AddComponent<Text>();
+        AddButton(menu, "CoinsBack", handler.BackButton);
         foreach (UnityAction reward in new UnityAction[] { after.FiveThousandOffer, after.TenThousandOffer, after.FifteenThousandOffer, after.TwentyThousandOffer, after.TwentyFiveThousandOffer })
-            Product(coins, reward);
-        coins.SetActive(false);
-        AddButton(menu, "BuyCoins", () => coins.SetActive(true));
+            Product(menu, reward);
         return menu;
     }
 
@@ -238,16 +243,16 @@ public static class Scenes
         return player;
     }
 
-    // A level: its finish, a wide trigger pad below every start point of the world.
+    // A level: its finish, a wide trigger pad below the start points of all four worlds.
     static GameObject LevelPrefab()
     {
         var level = new GameObject("Level");
         var finish = Child(level, "Finish");
         finish.tag = "Finish";
-        finish.transform.position = new Vector3(-200, 0, 0);
+        finish.transform.position = new Vector3(-125, -2, 0);
         var pad = finish.AddComponent<BoxCollider>();
         pad.isTrigger = true;
-        pad.size = new Vector3(200, 1, 50);
+        pad.size = new Vector3(270, 1, 50);
         return level;
     }
 

@@ -113,7 +113,9 @@ public class LevelTests : GameTest
     public void Timer_CountsDownTheLevelsTime_AndTimeUpIsGameOver()
     {
         StartLevel(1, 4);
-        Tagged("Player").GetComponent<Rigidbody>().useGravity = false;
+        var body = Tagged("Player").GetComponent<Rigidbody>();
+        body.useGravity = false;
+        body.velocity = new Vector3(0, 0, 0);
         Host.Frame(10);
         var bar = Tagged("HudMenu").GetComponent<Timer>().timerBar;
         Assert.StartsWith("00:59:", TextOf("TimerLabel"));
@@ -146,7 +148,7 @@ public class LevelTests : GameTest
     public void Finish_UnlocksTheNextLevel_CreditsTheBonus_AndRatesByTimeLeft()
     {
         SignInPlayGames();
-        StartLevel(0, 16, unlocked: 16);
+        StartLevel(1, 16, unlocked: 16);
         Scenes.FramesUntil(() => Tagged("LevelClearMenu") != null);
         Host.Frame();
 
@@ -155,11 +157,11 @@ public class LevelTests : GameTest
         Assert.Equal(1, PlayerPrefsManager.GameProgress);
         var platform = GooglePlayGames.PlayGamesPlatform.Instance;
         Assert.Equal(2000, platform.Scores[Constants.LeaderBoard_Key]);
-        Assert.True(platform.Achievements.ContainsKey(Constants.Achievment_WaterModeChampion));
+        Assert.True(platform.Achievements.ContainsKey(Constants.Achievment_JungleModeChampion));
         Assert.Equal("Bonus Collected: 500$", TextOf("Bonus"));
         Assert.Equal(500, PlayerPrefsManager.AvailableCredit);
         Assert.Equal(3, PlayerPrefsManager.GetLevelStars(16));
-        Assert.True(Logged("Analytics: screen SuccessMode0Level16 GamePlay"));
+        Assert.True(Logged("Analytics: screen SuccessMode1Level16 GamePlay"));
     }
 
     [Theory]

@@ -127,7 +127,12 @@ public class MenuTests : GameTest
         Assert.Equal("700$", TextOf("CoinsCredit"));
 
         Host.Click("CoinsBack");
-        Assert.Null(Find("BuyCoinsMenu"));
+        Host.Frame();
+        Assert.Null(Find("BuyCoinsMenu(Clone)"));
+
+        Host.Click("BuyCoins");
+        Host.Frame();
+        Assert.Equal("700$", TextOf("CoinsCredit"));
     }
 
     [Fact]

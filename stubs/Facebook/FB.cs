@@ -1,5 +1,6 @@
 // Stand-in for the Facebook SDK (Facebook.Unity): no Facebook here. Init and log-in succeed, and a
-// share calls back as done: not cancelled, no error, no post id.
+// share calls back as done: not cancelled, no error, no post id. The game is told to hide while
+// the log-in or share dialog is open, and to show again before the result calls back.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -34,10 +35,12 @@ namespace Facebook.Unity
     {
         public static bool IsInitialized { get; private set; }
         public static bool IsLoggedIn { get; private set; }
+        static HideUnityDelegate hideUnity;
 
         public static void Init(InitDelegate onInitComplete = null, HideUnityDelegate onHideUnity = null)
         {
             IsInitialized = true;
+            hideUnity = onHideUnity;
             onInitComplete?.Invoke();
         }
 
@@ -45,19 +48,33 @@ namespace Facebook.Unity
 
         public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null)
         {
-            IsLoggedIn = true;
-            Debug.Log("Facebook logged in with " + string.Join(", ", permissions ?? new string[0]));
+            Dialog(() =>
+            {
+                IsLoggedIn = true;
+                Debug.Log("Facebook logged in with " + string.Join(", ", permissions ?? new string[0]));
+            });
             callback?.Invoke(new Result());
         }
 
         public static void ShareLink(Uri contentURL, string contentTitle = "", string contentDescription = "", Uri photoURL = null, FacebookDelegate<IShareResult> callback = null)
         {
-            Debug.Log("Facebook shared " + contentURL + " (" + contentTitle + ")");
+            Dialog(() => Debug.Log("Facebook shared " + contentURL + " (" + contentTitle + ")"));
             callback?.Invoke(new Result());
         }
 
         public static void LogOut() => IsLoggedIn = false;
 
-        internal static void Reset() => IsInitialized = IsLoggedIn = false;
+        static void Dialog(Action shown)
+        {
+            hideUnity?.Invoke(false);
+            shown();
+            hideUnity?.Invoke(true);
+        }
+
+        internal static void Reset()
+        {
+            IsInitialized = IsLoggedIn = false;
+            hideUnity = null;
+        }
     }
 }
