@@ -89,16 +89,19 @@ public class FacebookManager : MonoBehaviour
         {
             Debug.LogError("ShareLink Error: " + result.Error);
         }
-        else if (!System.String.IsNullOrEmpty(result.PostId))
+        else
         {
-            Debug.LogError(result.PostId);
+            if (!System.String.IsNullOrEmpty(result.PostId))
+            {
+                Debug.LogError(result.PostId);
 
-        }
-        else if(PlayerPrefsManager.FacebookShareDone == true)
-        {
-            PlayerPrefsManager.AddCredit(2000);
-            InfoPopup.instance.ShowMessage("Bonus of 2000$ Recieved",1f,0.3f);
-            PlayerPrefsManager.FacebookShareDone = false;
+            }
+            if (PlayerPrefsManager.FacebookShareDone == true)
+            {
+                PlayerPrefsManager.AddCredit(2000);
+                InfoPopup.instance.ShowMessage("Bonus of 2000$ Recieved",1f,0.3f);
+                PlayerPrefsManager.FacebookShareDone = false;
+            }
         }
     }
     private void AuthCallback(ILoginResult result)

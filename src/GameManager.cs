@@ -644,10 +644,9 @@ public class GameManager : MonoBehaviour
         playerSpeed = Players[Constants.activePlayer].GetComponent<Rigidbody>().velocity;
 
         playerPositionForEffect = playerPosition;
-        // Moves the effect one unit along this manager's forward direction, expressed in its local
-        // space, so the effect appears ahead of the vehicle. It depends on the manager's own
-        // rotation, not on the vehicle's.
-        playerPositionForEffect += transform.InverseTransformDirection(Vector3.forward);
+        // Moves the effect one unit along the outgoing vehicle's forward direction, so the effect
+        // appears ahead of the vehicle.
+        playerPositionForEffect += Players[Constants.activePlayer].transform.forward;
 
         // The whole root is deactivated, not just the vehicle object, so anything parented with
         // the vehicle disappears together with it.

@@ -63,7 +63,7 @@ namespace UnityEngine
             return Vector3.Scale(unscale, Quaternion.Inverse(localRotation) * (inParent - localPosition));
         }
 
-        public Vector3 InverseTransformDirection(Vector3 direction) => Quaternion.Inverse(rotation) * direction;
+        public Vector3 forward => rotation * Vector3.forward;
 
         // Moves along the object's own axes.
         public void Translate(Vector3 translation) => position += rotation * translation;
