@@ -36,6 +36,6 @@ Step("Level clear: Next");
 Host.Click("NextButton");
 Scenes.FramesUntil(() => GameObject.Find("Level01(Clone)") != null);
 Host.Frame();
-Step("Next level started: level " + (Constants.CurrentLevel + 1) + ", " + Constants.LevelPlayTime.ToString("0") + " s on the clock");
+Step("Next level started: level " + (Constants.CurrentLevel + 1) + ", " + Constants.LevelTimeLeft.ToString("0") + " s on the clock");
 
 static void Step(string name) => Console.WriteLine("== " + name);

@@ -13,7 +13,7 @@ public static class Constants
     public static int TotalLives = 3;
     public static int LivesLeft;
     public static int totalHealth;
-    public static float LevelPlayTime;   // time left in the level, in seconds
+    public static float LevelTimeLeft;   // in seconds
     public static int gameOverReason;    // 0 time up, 1 no lives left
     public static int rateUsManagerShowingLevel = 2;
 

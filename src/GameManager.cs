@@ -101,7 +101,7 @@ public class GameManager : MonoBehaviour
         Constants.gearInput = 1;
         Constants.accelInput = 0;
 
-        Constants.LevelPlayTime = 0;   // Level Play time is 0;
+        Constants.LevelTimeLeft = 0;
     }
     void Update()
     {

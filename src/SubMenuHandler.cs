@@ -78,7 +78,7 @@ public class SubMenuHandler : MonoBehaviour
     {
         float CompletePercentage = 0;
         int CurrentLevel = PlayerPrefsManager.CurrentLevel;
-        CompletePercentage = Constants.LevelPlayTime / Constants.timePerLevel[CurrentLevel] * 100;
+        CompletePercentage = Constants.LevelTimeLeft / Constants.timePerLevel[CurrentLevel] * 100;
 
         if (CompletePercentage > 60)
         {

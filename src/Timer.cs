@@ -69,7 +69,7 @@ public class Timer : MonoBehaviour
 
             // Time's up triggers below 1 second, before the absolute difference could start
             // growing again past zero.
-            if (Constants.LevelPlayTime < 1)
+            if (Constants.LevelTimeLeft < 1)
             {
                 if (!Constants.isGameOver) 
                 {
@@ -93,15 +93,15 @@ public class Timer : MonoBehaviour
     {
         // This holds the time remaining. On a 90 second level after 30 seconds it is 60, which
         // shows as 01:00:00 with the bar two thirds full.
-        Constants.LevelPlayTime = Mathf.Abs(Time.timeSinceLevelLoad - currentLevelTime);
+        Constants.LevelTimeLeft = Mathf.Abs(Time.timeSinceLevelLoad - currentLevelTime);
 
-        minutes = Mathf.FloorToInt(Constants.LevelPlayTime / 60);
-        seconds = Mathf.FloorToInt(Constants.LevelPlayTime % 60);
+        minutes = Mathf.FloorToInt(Constants.LevelTimeLeft / 60);
+        seconds = Mathf.FloorToInt(Constants.LevelTimeLeft % 60);
         // Hundredths of a second, e.g. 12.345 gives 34.
-        fraction = Mathf.FloorToInt((Constants.LevelPlayTime * 100) % 100);
+        fraction = Mathf.FloorToInt((Constants.LevelTimeLeft * 100) % 100);
 
         string stopwatch = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
         timerText.text = stopwatch;
-        timerBar.fillAmount = Constants.LevelPlayTime/ currentLevelTime;
+        timerBar.fillAmount = Constants.LevelTimeLeft/ currentLevelTime;
     }
 }

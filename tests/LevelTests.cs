@@ -137,9 +137,9 @@ public class LevelTests : GameTest
         foreach (var stop in new System.Action<bool>[] { b => Constants.isGamePause = b, b => Constants.isParkingComplete = b, b => Constants.isGameOver = b })
         {
             stop(true);
-            float left = Constants.LevelPlayTime;
+            float left = Constants.LevelTimeLeft;
             Host.Frame(1);
-            Assert.Equal(left, Constants.LevelPlayTime);
+            Assert.Equal(left, Constants.LevelTimeLeft);
             stop(false);
         }
     }
@@ -171,7 +171,7 @@ public class LevelTests : GameTest
     public void Finish_StarsByShareOfTimeLeft(float secondsLeftOf60, int stars)
     {
         StartLevel(0, 0);
-        Constants.LevelPlayTime = secondsLeftOf60;
+        Constants.LevelTimeLeft = secondsLeftOf60;
         ClearLevel();
 
         Assert.Equal(stars, PlayerPrefsManager.GetLevelStars(0));
