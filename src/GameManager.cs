@@ -84,10 +84,10 @@ public class GameManager : MonoBehaviour
     {
         
         Constants.Score = 0;
-        // The hearts display is reset before totalHealth is set to 3. The HealthHearts instance
-        // must already exist by the time Start runs.
+        // The hearts display is reset before totalHealth is set to TotalLives. The HealthHearts
+        // instance must already exist by the time Start runs.
         HealthHearts.Instance.resetHealth();
-        Constants.totalHealth = 3;
+        Constants.totalHealth = Constants.TotalLives;
         Constants.isParkingComplete = false;
         Constants.isGameOver = false;
         Constants.isGamePause = false;

@@ -116,7 +116,7 @@ public class LevelSelection : MonoBehaviour
         int levelNumber = int.Parse(clickedButton.name);
         if (levelNumber <= PlayerPrefsManager.GetUnlockLevels())
         {
-             Constants.CurrentLevel = int.Parse(clickedButton.name);
+             Constants.CurrentLevel = levelNumber;
              PlayerPrefsManager.CurrentLevel = Constants.CurrentLevel;
              LevelHighlighter.transform.SetParent(LevelsArray[Constants.CurrentLevel].LevelParentObj.transform);
              LevelHighlighter.transform.SetAsFirstSibling();

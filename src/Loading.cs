@@ -17,7 +17,7 @@ public class Loading : MonoBehaviour
 
     void Update()
     {
-        loadingIconCircle.Rotate(0, 0, -1 * 1);
+        loadingIconCircle.Rotate(0, 0, -1);
        loadingBar.fillAmount = async.progress;
 	   loadingProgress.text = string.Format("{0:N0}%", (async.progress * 100));
     }
